@@ -1,6 +1,7 @@
 using System.Linq;
 using FluffyUnderware.Curvy.Examples;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 public class LevelTests : Play
@@ -23,7 +24,7 @@ public class LevelTests : Play
 		Printed();
 		Click("Level5");
 		Assert.Contains("AdMob: showing interstitial", Printed());
-		Assert.Equal(SceneManagementName(), "Level1");
+		Assert.Equal("Level1", SceneManager.GetActiveScene().name);
 		Assert.Equal(GameManager.MainStates.LOADING, State);
 		Assert.Equal("loadingscreen", Panels);
 		Assert.True(Gui.MissionNumber2);
@@ -34,8 +35,6 @@ public class LevelTests : Play
 		Assert.True(SoundManager.Instance.s1[1].isPlaying);
 		Assert.Equal(0, SoundManager.Instance.m1[0].volume);
 	}
-
-	static string SceneManagementName() { return UnityEngine.SceneManagement.SceneManager.GetActiveScene().name; }
 
 	[Fact]
 	public void At_the_station_the_train_stops_and_passengers_walk()
