@@ -167,6 +167,8 @@ public class LevelTests : Play
 		Assert.Equal("gameOverObj", Panels);
 	}
 
+	static bool[] Cams() { return new[] { Gui.Cam1, Gui.Cam2, Gui.Cam3 }.Select(c => c.activeSelf).ToArray(); }
+
 	[Fact]
 	public void Cameras_switch_one_at_a_time_and_the_horn_sounds()
 	{
@@ -174,11 +176,11 @@ public class LevelTests : Play
 		Arrive(1);
 		Click("camera2");
 		Assert.True(Gui.cam2 && !Gui.cam1 && !Gui.cam3);
-		Assert.Equal(new[] { false, true, false }, new[] { Gui.Cam1, Gui.Cam2, Gui.Cam3 }.Select(c => c.activeSelf));
+		Assert.Equal(new[] { false, true, false }, Cams());
 		Click("camera3");
-		Assert.Equal(new[] { false, false, true }, new[] { Gui.Cam1, Gui.Cam2, Gui.Cam3 }.Select(c => c.activeSelf));
+		Assert.Equal(new[] { false, false, true }, Cams());
 		Click("camera1");
-		Assert.Equal(new[] { true, false, false }, new[] { Gui.Cam1, Gui.Cam2, Gui.Cam3 }.Select(c => c.activeSelf));
+		Assert.Equal(new[] { true, false, false }, Cams());
 		Click("Horn");
 		Assert.True(SoundManager.Instance.s1[5].isPlaying);
 	}
