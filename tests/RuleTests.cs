@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -19,7 +20,7 @@ public class RuleTests : Play
 			Click("Level" + level);
 			Click("LevelComplete");
 			Assert.Equal(level == 9 ? 9 : level + 1, Highest());
-			Assert.Equal(8 - System.Math.Min(level, 8), Locks.Split(' ', System.StringSplitOptions.RemoveEmptyEntries).Length);
+			Assert.Equal(8 - Math.Min(level, 8), Locks.Split(' ', StringSplitOptions.RemoveEmptyEntries).Length);
 		}
 	}
 

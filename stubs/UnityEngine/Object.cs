@@ -20,13 +20,13 @@ namespace UnityEngine
 		public static void Destroy(Object obj)
 		{
 			GameObject go = (GameObject)obj;
-			go.transform.parent = null;
-			Engine.roots.Remove(go);
 			foreach (GameObject g in go.Tree())
 			{
 				g.destroyed = true;
 				foreach (Component c in g.components) c.destroyed = true;
 			}
+			// Destroyed, so it leaves its parent or the roots without joining the roots.
+			go.transform.parent = null;
 			Engine.Drop();
 		}
 
@@ -155,7 +155,7 @@ namespace UnityEngine
 		internal void Wake()
 		{
 			if (Engine.building || !activeInHierarchy) return;
-			foreach (MonoBehaviour b in Tree().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList())
+			foreach (MonoBehaviour b in Tree().SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList())
 				if (!b.awoken && b.gameObject.activeInHierarchy)
 				{
 					b.awoken = true;
