@@ -16,8 +16,14 @@ while (!Engine.quit && (line = Console.ReadLine()) != null)
 	{
 		case "wait": Engine.Run(float.Parse(words[1], CultureInfo.InvariantCulture)); break;
 		case "click":
-			if (words.Length > 2) Scenes.Click(words[1], int.Parse(words[2]));
-			else Scenes.Click(words[1]);
+			string refusal = Scenes.Refusal(words[1]);
+			if (refusal != null) { Console.WriteLine(refusal); continue; }
+			try
+			{
+				if (words.Length > 2) Scenes.Click(words[1], int.Parse(words[2]));
+				else Scenes.Click(words[1]);
+			}
+			catch (ArgumentException e) { Console.WriteLine(e.Message); continue; }
 			Engine.Frame();
 			break;
 		case "key": Engine.PressKey(Enum.Parse<KeyCode>(words[1])); break;

@@ -11,12 +11,18 @@ using GoogleMobileAds.Api;
 /// </summary>
 public static class Scenes
 {
-	/// <summary>The Unity Ads game id of the startup scene; empty, no video is ever ready.</summary>
+	/// <summary>The Unity Ads game id of the startup scene: a sample id, so a video is always ready; empty, none is.</summary>
 	public static string unityAdsId = "sample-unity-game";
 
 	/// <summary>GUIManager's panels: the canvas prefab's first 14 children, then the watch-video error panel.</summary>
 	public static readonly string[] panels = { "mainMenuObj", "gameHUDObj", "levelsObj", "pauseObj", "gameOverObj", "levelCompleteObj", "howToPlayObj", "quitObj", "SelectLevel1", "SelectLevel2", "SelectLevel3", "SelectTrain", "loadingscreen", "cashnotenoughpanel", "watchvideoerrorpanel" };
 	public static readonly string[] locks = { "level2lock", "level3lock", "mission2Lock", "level5lock", "level6lock", "mission3Lock", "level8lock", "level9lock" };
+	static readonly string[] trains = { "Train1", "Train2", "Train3", "Train4" };
+	static readonly string[] widgets = { "buy15k", "lock15k", "select15k", "buy20k", "lock20k", "select20k", "buy25k", "lock25k", "select25k" };
+	static readonly string[] cameras = { "Cam1", "Cam2", "Cam3" };
+
+	/// <summary>The methods whose buttons Unity presses only while they are interactable, with those buttons.</summary>
+	static readonly (string method, string button)[] buttons = { ("TrainPlus", "TrainMenuPlus"), ("TrainMinus", "TrainMenuMinus"), ("SelectTrain2", "Train2"), ("SelectTrain3", "Train3"), ("SelectTrain4", "Train4") };
 
 	public static void Register()
 	{
@@ -104,7 +110,8 @@ public static class Scenes
 			if (!made.ContainsKey(f.Name)) made[f.Name] = Make(f.Name, new Vector3(), canvas.transform);
 			f.SetValue(gui, made[f.Name]);
 		}
-		foreach (string panel in panels) made[panel].SetActive(false);
+		// The panels and the select widgets start hidden.
+		foreach (string hidden in panels.Concat(new[] { "select15k", "select20k", "select25k" })) made[hidden].SetActive(false);
 		gui.Cam2.SetActive(false);
 		gui.Cam3.SetActive(false);
 		foreach (GameObject button in new[] { gui.TrainMenuPlus, gui.TrainMenuMinus }) button.AddComponent<Button>();
@@ -125,7 +132,12 @@ public static class Scenes
 		station.AddComponent<Collider>().radius = 2;
 		levelCompleteTrigger trigger = station.AddComponent<levelCompleteTrigger>();
 		trigger.fcams = Enumerable.Range(0, 9).Select(i => Make("StationCam" + i, new Vector3(30, 5, i), station.transform)).ToArray();
-		foreach (GameObject cam in trigger.fcams) cam.AddComponent<Camera>();
+		// The station's cameras start off: the trigger switches one on at arrival.
+		foreach (GameObject cam in trigger.fcams)
+		{
+			cam.AddComponent<Camera>();
+			cam.SetActive(false);
+		}
 		trigger.camLerpPos = Enumerable.Range(0, 9).Select(i => Make("StationCamSpot" + i, new Vector3(36, 3, i), station.transform)).ToArray();
 		trigger.camLerpPos[0].transform.rotation = Yaw(90);
 		Group("Passengers", "Positions", 10, 13, i => "pass" + (i + 1));
@@ -158,24 +170,49 @@ public static class Scenes
 		throw new ArgumentException("no live behaviour has " + method);
 	}
 
+	/// <summary>Why Unity would not deliver a press calling the method, or null when it would.</summary>
+	public static string Refusal(string method)
+	{
+		string button = buttons.FirstOrDefault(b => b.method == method).button;
+		if (button == null || !GUIManager.Instance || Field(button).GetComponent<Button>().interactable) return null;
+		return $"refused: {method}, its button {button} is not interactable";
+	}
+
 	/// <summary>The player drives the train into the station's trigger.</summary>
 	public static void Drive()
 	{
 		GameObject.FindGameObjectWithTag("Player").transform.position = levelCompleteTrigger.Instance.transform.position;
 	}
 
+	static GameObject Field(string field)
+	{
+		return (GameObject)typeof(GUIManager).GetField(field).GetValue(GUIManager.Instance);
+	}
+
 	/// <summary>Those of GUIManager's objects named by fields that are shown.</summary>
 	public static string Shown(string[] fields)
 	{
-		return string.Join(" ", fields.Where(f => ((GameObject)typeof(GUIManager).GetField(f).GetValue(GUIManager.Instance)).activeSelf));
+		return string.Join(" ", fields.Where(f => Field(f).activeSelf));
 	}
 
-	/// <summary>Scene, state, panels shown, total score and the locks still shown.</summary>
+	/// <summary>
+	/// Scene, state, panels shown, total score and the locks still shown; in the menu, the train
+	/// and widgets on show and the showroom camera; in a level, the cameras on and the passengers
+	/// on board.
+	/// </summary>
 	public static string Status()
 	{
 		string status = $"scene {Application.loadedLevel} {Engine.SceneName(Application.loadedLevel)}";
-		if (GUIManager.Instance)
-			status += $" | state {GameManager.Instance.mainstate} | panels: {Shown(panels)} | score {PlayerPrefs.GetInt("totalscore")} | locks: {Shown(locks)}";
+		if (!GUIManager.Instance) return status;
+		status += $" | state {GameManager.Instance.mainstate} | panels: {Shown(panels)} | score {PlayerPrefs.GetInt("totalscore")} | locks: {Shown(locks)}";
+		GameObject showroom = GameObject.FindGameObjectWithTag("cameralerp");
+		if (showroom)
+			status += $" | train: {Shown(trains)} | widgets: {Shown(widgets)} | showroom camera {showroom.transform.position}";
+		if (levelCompleteTrigger.Instance)
+		{
+			var on = cameras.Where(c => Field(c).activeSelf).Concat(levelCompleteTrigger.Instance.fcams.Where(c => c.activeSelf).Select(c => c.name));
+			status += $" | cameras: {string.Join(" ", on)} | on board {levelCompleteTrigger.counter}";
+		}
 		return status;
 	}
 }

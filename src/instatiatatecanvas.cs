@@ -10,11 +10,10 @@ public class instatiatatecanvas : MonoBehaviour
 
 	void Awake()
 	{
-		// If a Dontdestroyonload object already exists, this object is destroyed and nothing is
-		// wired.
+		// If a Dontdestroyonload object already exists, this object is destroyed.
 		if(FindObjectOfType<Dontdestroyonload>())
 			Destroy(this.gameObject);
-		else
+		// Either way, this scene's camera and stands are wired into the one shared canvas.
 			{
 				if(GameObject.Find ("Canvas(Clone)")==null)
 				{

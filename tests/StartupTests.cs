@@ -69,5 +69,12 @@ public class StartupTests : Play
 		Assert.Equal(1, Application.loadedLevel);
 		Assert.Same(canvas, Object.FindObjectOfType<Dontdestroyonload>().gameObject);
 		Assert.Single(Object.FindObjectsOfType<GUIManager>());
+
+		// The new menu scene's showroom camera is wired and glides toward stand 2.
+		Assert.Same(GameObject.FindGameObjectWithTag("cameralerp"), Gui.lerpcamera);
+		float gap = (Gui.lerpPos2.transform.position - Gui.lerpcamera.transform.position).magnitude;
+		Click("TrainPlus");
+		Run(3);
+		Assert.True((Gui.lerpPos2.transform.position - Gui.lerpcamera.transform.position).magnitude < gap / 10);
 	}
 }
