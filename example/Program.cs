@@ -28,6 +28,7 @@ while (!Engine.quit && (line = Console.ReadLine()) != null)
 			break;
 		case "key": Engine.PressKey(Enum.Parse<KeyCode>(words[1])); break;
 		case "drive":
+			if (!levelCompleteTrigger.Instance) { Console.WriteLine("no train to drive here"); continue; }
 			Scenes.Drive();
 			Engine.Frame();
 			break;

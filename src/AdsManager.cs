@@ -85,7 +85,8 @@ public class AdsManager {
 		}
 	}
 
-	public void HideAdmobInterstitial() { interstitial.Destroy(); }
+	/// <summary>Destroys the interstitial, then loads the next one, as a show does.</summary>
+	public void HideAdmobInterstitial() { interstitial.Destroy(); initAdmobInterstitial(interstitialId); }
 
 	public void Levelcomplete() { ShowInterstitail(); }
 	public void Levelpaused() { ShowInterstitail(); }

@@ -236,8 +236,9 @@ public class GUIManager : MonoBehaviour
 		MissionNumber2 = false;
 		MissionNumber3 = false;
 
-		// The stand number is not reset, so the widgets are only cleared here when the showroom is
-		// already at stand 1.
+		// The showroom goes back to stand 1, as in Start, so this block always runs: plus is
+		// enabled, minus disabled and the widgets cleared.
+		TainMenuNumber = 1;
 		TrainMenuPlus.GetComponent<Button>().interactable = true;
 		if (TainMenuNumber == 1) {
 			buy15k.SetActive (false);
@@ -807,8 +808,8 @@ public class GUIManager : MonoBehaviour
 
 	/// <summary>
 	/// Every level loads the same scene, "Level1"; the mission and level fields set here are the
-	/// only thing that tells the scene which one to play. All lerp flags are cleared so the
-	/// showroom camera stops easing.
+	/// only thing that tells the scene which one to play, so each loader clears the other missions'
+	/// flags and level numbers. All lerp flags are cleared so the showroom camera stops easing.
 	/// </summary>
 	public void Level1()
 	{
@@ -824,6 +825,7 @@ public class GUIManager : MonoBehaviour
 
 		MissionNumber1 = true;
 		level1 = 1;
+		MissionNumber2 = false; MissionNumber3 = false; level2 = 0; level3 = 0;
 
 		GameManager.Instance.mainstate = GameManager.MainStates.LOADING;
 
@@ -849,6 +851,7 @@ public class GUIManager : MonoBehaviour
 
 		MissionNumber1 = true;
 		level1 = 2;
+		MissionNumber2 = false; MissionNumber3 = false; level2 = 0; level3 = 0;
 
 		GameManager.Instance.mainstate = GameManager.MainStates.LOADING;
 
@@ -882,6 +885,7 @@ public class GUIManager : MonoBehaviour
 
 		MissionNumber1 = true;
 		level1 = 3;
+		MissionNumber2 = false; MissionNumber3 = false; level2 = 0; level3 = 0;
 
 		GameManager.Instance.mainstate = GameManager.MainStates.LOADING;
 
@@ -903,12 +907,13 @@ public class GUIManager : MonoBehaviour
 		lerpP3 = false;
 		lerpP4 = false;
 
-		// Starting mission 2 clears the mission 1 flag and its level number, so the unlock checks
-		// only see mission 2. Level 7 does the same for missions 1 and 2.
+		// Starting mission 2 clears the flags and level numbers of missions 1 and 3, so the unlock
+		// checks only see mission 2. Every level loader does the same for the other two missions.
 		MissionNumber1 = false;
 		MissionNumber2 = true;
 		level2 = 1;
 		level1 = 0;
+		MissionNumber3 = false; level3 = 0;
 		GameManager.Instance.mainstate = GameManager.MainStates.LOADING;
 
 		loadingscreen.SetActive(true);
@@ -931,6 +936,7 @@ public class GUIManager : MonoBehaviour
 
 		MissionNumber2 = true;
 		level2 = 2;
+		MissionNumber1 = false; MissionNumber3 = false; level1 = 0; level3 = 0;
 
 		GameManager.Instance.mainstate = GameManager.MainStates.LOADING;
 
@@ -954,6 +960,7 @@ public class GUIManager : MonoBehaviour
 
 		MissionNumber2 = true;
 		level2 = 3;
+		MissionNumber1 = false; MissionNumber3 = false; level1 = 0; level3 = 0;
 
 		GameManager.Instance.mainstate = GameManager.MainStates.LOADING;
 
@@ -1005,6 +1012,7 @@ public class GUIManager : MonoBehaviour
 
 		MissionNumber3 = true;
 		level3 = 2;
+		MissionNumber1 = false; MissionNumber2 = false; level1 = 0; level2 = 0;
 
 		GameManager.Instance.mainstate = GameManager.MainStates.LOADING;
 
@@ -1027,6 +1035,7 @@ public class GUIManager : MonoBehaviour
 		MissionNumber3 = true;
 		TrainManager.t = 0;
 		level3 = 3;
+		MissionNumber1 = false; MissionNumber2 = false; level1 = 0; level2 = 0;
 
 		GameManager.Instance.mainstate = GameManager.MainStates.LOADING;
 
@@ -1221,14 +1230,17 @@ public class GUIManager : MonoBehaviour
 		else if (Input.GetKeyDown(KeyCode.Escape) && GameManager.Instance.mainstate == GameManager.MainStates.LEVEL1)
 		{
 			GameManager.Instance.mainstate = GameManager.MainStates.LEVELS;
+			levelcancel();
 		}
 		else if (Input.GetKeyDown(KeyCode.Escape) && GameManager.Instance.mainstate == GameManager.MainStates.LEVEL2)
 		{
 			GameManager.Instance.mainstate = GameManager.MainStates.LEVELS;
+			levelcancel();
 		}
 		else if (Input.GetKeyDown(KeyCode.Escape) && GameManager.Instance.mainstate == GameManager.MainStates.LEVEL3)
 		{
 			GameManager.Instance.mainstate = GameManager.MainStates.LEVELS;
+			levelcancel();
 		}
 
 		else if (Input.GetKeyDown(KeyCode.Escape) && GameManager.Instance.mainstate == GameManager.MainStates.TRAIN)

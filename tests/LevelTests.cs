@@ -75,6 +75,10 @@ public class LevelTests : Play
 			Run(0.5f);
 			Assert.NotEqual(start, cams[level - 1].transform.position);
 		}
+		// A level of another mission keeps nothing of the last one's set-up.
+		Arrive(7);
+		Arrive(2);
+		Assert.Equal(new[] { 1 }, Enumerable.Range(0, 9).Where(i => levelCompleteTrigger.Instance.fcams[i].activeSelf));
 	}
 
 	static bool Glides(int flag)

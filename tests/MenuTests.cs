@@ -51,6 +51,16 @@ public class MenuTests : Play
 		Assert.Equal(GameManager.MainStates.LEVELS, State);
 		Assert.Equal("levelsObj", Panels);
 		Assert.True(GameObject.FindGameObjectWithTag("Finish").GetComponent<Camera>().enabled);
+
+		// Back by the main menu from a level left at stand 4, the showroom starts again at stand 1.
+		for (int stand = 2; stand <= 4; stand++)
+			Click("TrainPlus");
+		Click("Level1");
+		Click("OnMainMenu");
+		Click("OnPlay");
+		Click("TrainPlus");
+		Assert.Equal(2, Gui.TainMenuNumber);
+		Assert.True(Gui.Train2.activeSelf && Gui.buy15k.activeSelf);
 	}
 
 	[Fact]
@@ -96,6 +106,10 @@ public class MenuTests : Play
 			Assert.Equal(state, State);
 			Assert.Equal(panels, Panels);
 		}
+		Engine.PressKey(KeyCode.Escape);
+		Assert.Equal(GameManager.MainStates.LEVELS, State);
+		Assert.Equal("levelsObj", Panels);
+		Click("mission1");
 		Click("levelcancel");
 		Assert.Equal(GameManager.MainStates.LEVELS, State);
 		Assert.Equal("levelsObj", Panels);

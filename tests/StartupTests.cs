@@ -48,9 +48,12 @@ public class StartupTests : Play
 			Assert.StartsWith(shown, Printed());
 		}
 		// Each ad is shown once per load: a second show shows nothing.
-		foreach (string control in new[] { "showAdmobRewarded", "showApplovinAD", "showAdmobInterstitial" })
+		foreach (string control in new[] { "showAdmobRewarded", "showApplovinAD" })
 			Scenes.Click(control);
 		Assert.Equal("", Printed());
+		// The hidden interstitial is loaded again, so the next one shows.
+		Scenes.Click("showAdmobInterstitial");
+		Assert.StartsWith("AdMob: showing interstitial", Printed());
 	}
 
 	[Fact]
