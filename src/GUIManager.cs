@@ -53,7 +53,7 @@ public class GUIManager : MonoBehaviour
 
 	public GameObject mission2Lock, mission3Lock, level2lock, level3lock, level5lock, level6lock, level8lock, level9lock;
 	public float timeDelay;
-	public bool mainMeeeeoow, mainmenuuuu;
+	public bool reopenLevelSelect, backToMainMenu;
 	public InappPurchases inapp;
 	public Text totalscore;
 	public int totalscoreint;
@@ -109,8 +109,8 @@ public class GUIManager : MonoBehaviour
 
 
 		pause = false;
-		mainMeeeeoow = false;
-		mainmenuuuu = false;
+		reopenLevelSelect = false;
+		backToMainMenu = false;
 
 		// The showroom camera jumps to stand 1 with no easing. Because every lerp flag is false,
 		// Update does not move it until a plus or minus press.
@@ -185,7 +185,6 @@ public class GUIManager : MonoBehaviour
 
 	}
 
-	//OnMainMenu
 	public void forQuit()
 	{
 		if (PlayerPrefs.GetInt("Removeads") == 0) {
@@ -213,7 +212,7 @@ public class GUIManager : MonoBehaviour
 	}
 	/// <summary>
 	/// Returning to the menu reloads scene 1 and clears all level and mission progress for this
-	/// session. mainmenuuuu asks Update to finish the move to the menu if scene 0 is the one that
+	/// session. backToMainMenu asks Update to finish the move to the menu if scene 0 is the one that
 	/// gets loaded.
 	/// </summary>
 	public void OnMainMenu()
@@ -224,9 +223,9 @@ public class GUIManager : MonoBehaviour
 		}
 		LevelManager.Instance.Canvas.SetActive (false);
 
-		mainMeeeeoow = true;
+		reopenLevelSelect = true;
 		pause = true;
-		mainmenuuuu = true;
+		backToMainMenu = true;
 		SceneManager.LoadScene(1);
 		level1 = 0;
 		level2 = 0;
@@ -490,7 +489,7 @@ public class GUIManager : MonoBehaviour
 		SceneManager.LoadScene(1);
 		GameManager.Instance.mainstate = GameManager.MainStates.LOADING;
 
-		mainMeeeeoow = true;
+		reopenLevelSelect = true;
 
 		// Clearing level N of a mission unlocks the next level. Clearing level 3 of mission 1
 		// opens mission 2, and level 3 of mission 2 opens mission 3.
@@ -719,7 +718,7 @@ public class GUIManager : MonoBehaviour
 	{
 		
 
-		mainMeeeeoow = true;
+		reopenLevelSelect = true;
 		TrainManager.t = 0;
 		if (PlayerPrefs.GetInt ("Removeads") == 0) {
 			AdsManager.Instance.Levelcomplete ();
@@ -1126,12 +1125,12 @@ public class GUIManager : MonoBehaviour
 			lerpcamera.transform.rotation = Quaternion.Lerp (lerpcamera.transform.rotation, lerpPos1.transform.rotation, 1.5f * Time.deltaTime);
 		}
 
-		// Scene 0 combined with the mainmenuuuu flag set sends the game on to scene 1 and the menu
+		// Scene 0 combined with the backToMainMenu flag set sends the game on to scene 1 and the menu
 		// state; the flag is cleared straight away so the load is requested only once.
-		if (Application.loadedLevel == 0 && Instance.mainmenuuuu) {
+		if (Application.loadedLevel == 0 && Instance.backToMainMenu) {
 			Application.LoadLevel (1);
 			GameManager.Instance.mainstate = GameManager.MainStates.MENU;
-			Instance.mainmenuuuu = false;
+			Instance.backToMainMenu = false;
 			loadingscreen.SetActive (false);
 
 		}

@@ -2,19 +2,19 @@ using UnityEngine;
 
 /// <summary>
 /// When scene index 1 starts, this reopens the level select for the mission last played. It then
-/// clears mainMeeeeoow so the reopening happens only once per time the flag is set.
+/// clears reopenLevelSelect so the reopening happens only once per time the flag is set.
 /// </summary>
 public class cancelloading : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
 
-	if(GUIManager.Instance.mainMeeeeoow)
+	if(GUIManager.Instance.reopenLevelSelect)
 		{
-			if(Application.loadedLevel==1 && GUIManager.Instance.mainmenuuuu)
+			if(Application.loadedLevel==1 && GUIManager.Instance.backToMainMenu)
 			{
 				GameManager.Instance.mainstate=GameManager.MainStates.MENU;
-				GUIManager.Instance.mainmenuuuu=false;
+				GUIManager.Instance.backToMainMenu=false;
 			}
 			
 			// When a mission's level value is 3, the following state is chosen instead: LEVEL1
@@ -72,7 +72,7 @@ public class cancelloading : MonoBehaviour {
 			
 				GUIManager.Instance.loadingscreen.SetActive(false);
 			}
-			GUIManager.Instance.mainMeeeeoow=false;
+			GUIManager.Instance.reopenLevelSelect=false;
 		}
 		
 	}
