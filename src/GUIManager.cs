@@ -39,10 +39,10 @@ public class GUIManager : MonoBehaviour
 	public GameObject SelectLevel1, SelectLevel2, SelectLevel3, SelectTrain;
 
 	/// <summary>
-	/// TainMenuNumber is the showroom stand, from 1 to 4. The plus and minus buttons are disabled
+	/// TrainMenuNumber is the showroom stand, from 1 to 4. The plus and minus buttons are disabled
 	/// at the ends so it stays in that range.
 	/// </summary>
-	public int TainMenuNumber, SelectedTrain;
+	public int TrainMenuNumber, SelectedTrain;
 	public GameObject TrainMenuPlus, TrainMenuMinus;
 
 	public GameObject Train1 , Train2 , Train3 , Train4;
@@ -118,11 +118,11 @@ public class GUIManager : MonoBehaviour
 		lerpcamera.transform.rotation = lerpPos1.transform.rotation;
 
 
-		TainMenuNumber = 1;
+		TrainMenuNumber = 1;
 
-		// TainMenuNumber was set to 1 on the line above, so this block always runs. It hides the
+		// TrainMenuNumber was set to 1 on the line above, so this block always runs. It hides the
 		// purchase widgets and disables the minus button at the first stand.
-		if (TainMenuNumber == 1) {
+		if (TrainMenuNumber == 1) {
 			buy15k.SetActive (false);
 			buy20k.SetActive (false);
 			buy25k.SetActive (false);
@@ -237,9 +237,9 @@ public class GUIManager : MonoBehaviour
 
 		// The showroom goes back to stand 1, as in Start, so this block always runs: plus is
 		// enabled, minus disabled and the widgets cleared.
-		TainMenuNumber = 1;
+		TrainMenuNumber = 1;
 		TrainMenuPlus.GetComponent<Button>().interactable = true;
-		if (TainMenuNumber == 1) {
+		if (TrainMenuNumber == 1) {
 			buy15k.SetActive (false);
 			buy20k.SetActive (false);
 			buy25k.SetActive (false);
@@ -292,9 +292,9 @@ public class GUIManager : MonoBehaviour
 	/// </summary>
 	public void TrainPlus()
 	{
-		TainMenuNumber = TainMenuNumber + 1;
+		TrainMenuNumber = TrainMenuNumber + 1;
 
-		if (TainMenuNumber == 1) {
+		if (TrainMenuNumber == 1) {
 			lerpP1 = true;
 			lerpP2 = false;
 			lerpP3 = false;
@@ -315,7 +315,7 @@ public class GUIManager : MonoBehaviour
 
 
 		// Stand 4 is the last one, so plus is disabled here and minus is enabled.
-		if (TainMenuNumber == 4) {
+		if (TrainMenuNumber == 4) {
 			print ("when train no 4 clicked");
 
 			lerpP1 = false;
@@ -337,7 +337,7 @@ public class GUIManager : MonoBehaviour
 			select20k.SetActive (false);
 			select25k.SetActive (true);
 		}
-		if (TainMenuNumber == 2) {
+		if (TrainMenuNumber == 2) {
 			lerpP1 = false;
 			lerpP2 = true;
 			lerpP3 = false;
@@ -355,7 +355,7 @@ public class GUIManager : MonoBehaviour
 			select25k.SetActive (false);
 			TrainMenuMinus.GetComponent<Button>().interactable = true;
 		}
-		if (TainMenuNumber == 3)
+		if (TrainMenuNumber == 3)
 		{
 			lerpP1 = false;
 			lerpP2 = false;
@@ -381,9 +381,9 @@ public class GUIManager : MonoBehaviour
 	/// </summary>
 	public void TrainMinus()
 	{
-		TainMenuNumber = TainMenuNumber - 1;
+		TrainMenuNumber = TrainMenuNumber - 1;
 
-		if (TainMenuNumber == 1)
+		if (TrainMenuNumber == 1)
 		{
 			lerpP1 = true;
 			lerpP2 = false;
@@ -408,7 +408,7 @@ public class GUIManager : MonoBehaviour
 
 
 
-		if (TainMenuNumber == 3)
+		if (TrainMenuNumber == 3)
 		{
 			TrainMenuPlus.GetComponent<Button>().interactable = true;
 			lerpP1 = false;
@@ -427,7 +427,7 @@ public class GUIManager : MonoBehaviour
 			select20k.SetActive(true);
 			select25k.SetActive(false);
 		}
-		if (TainMenuNumber == 2)
+		if (TrainMenuNumber == 2)
 		{
 			TrainMenuPlus.GetComponent<Button>().interactable = true;
 			lerpP1 = false;
@@ -541,13 +541,13 @@ public class GUIManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// cashhh must be 15000, 20000 or 25000; any other value does nothing. The price is taken from
+	/// price must be 15000, 20000 or 25000; any other value does nothing. The price is taken from
 	/// the saved points, which must be at least the price, and the train is then saved as bought
 	/// with the value 2; otherwise the not-enough-points panel opens.
 	/// </summary>
-	public void selectbutton(int cashhh)
+	public void selectbutton(int price)
 	{
-		if (cashhh == 15000) {
+		if (price == 15000) {
 			if (PlayerPrefs.GetInt ("totalscore") >= 15000) {
 				PlayerPrefs.SetInt ("totalscore", PlayerPrefs.GetInt ("totalscore") - 15000);
 				totalscore.text = (PlayerPrefs.GetInt ("totalscore")).ToString ();
@@ -556,7 +556,7 @@ public class GUIManager : MonoBehaviour
 				cashnotenoughpanel.SetActive (true);
 
 			}
-		} else if(cashhh == 20000){
+		} else if(price == 20000){
 			if (PlayerPrefs.GetInt ("totalscore") >= 20000) {
 				PlayerPrefs.SetInt ("totalscore", PlayerPrefs.GetInt ("totalscore") - 20000);
 				totalscore.text = (PlayerPrefs.GetInt ("totalscore")).ToString ();
@@ -566,7 +566,7 @@ public class GUIManager : MonoBehaviour
 
 			}
 		}
-		else if(cashhh == 25000){
+		else if(price == 25000){
 			if (PlayerPrefs.GetInt ("totalscore") >= 25000) {
 				PlayerPrefs.SetInt ("totalscore", PlayerPrefs.GetInt ("totalscore") - 25000);
 				totalscore.text = (PlayerPrefs.GetInt ("totalscore")).ToString ();
@@ -1142,21 +1142,21 @@ public class GUIManager : MonoBehaviour
 		{
 	
 			// oldtrainnumber starts at -1, so the first frame in scene 1 always shows a train;
-			// after that the models and the tagged camera are only touched when TainMenuNumber
+			// after that the models and the tagged camera are only touched when TrainMenuNumber
 			// changes, so other code can re-enable that camera without it being switched off every
 			// frame.
-			if (TainMenuNumber == 1 && TainMenuNumber != oldtrainnumber)
+			if (TrainMenuNumber == 1 && TrainMenuNumber != oldtrainnumber)
 			{
 				Train1.SetActive(true);
 				Train2.SetActive(false);
 				Train3.SetActive(false);
 				Train4.SetActive(false);
 				GameObject.FindGameObjectWithTag("Finish").GetComponent<Camera>().enabled = false;
-				oldtrainnumber = TainMenuNumber;
+				oldtrainnumber = TrainMenuNumber;
 
 			}
 
-			if (TainMenuNumber == 2 && TainMenuNumber != oldtrainnumber)
+			if (TrainMenuNumber == 2 && TrainMenuNumber != oldtrainnumber)
 			{
 				
 				Train1.SetActive(false);
@@ -1164,28 +1164,28 @@ public class GUIManager : MonoBehaviour
 				Train3.SetActive(false);
 				Train4.SetActive(false);
 				GameObject.FindGameObjectWithTag("Finish").GetComponent<Camera>().enabled = false;
-				oldtrainnumber = TainMenuNumber;
+				oldtrainnumber = TrainMenuNumber;
 			}
-			if (TainMenuNumber == 3 && TainMenuNumber != oldtrainnumber)
+			if (TrainMenuNumber == 3 && TrainMenuNumber != oldtrainnumber)
 			{
 				Train1.SetActive(false);
 				Train2.SetActive(false);
 				Train3.SetActive(true);
 				Train4.SetActive(false);
 				GameObject.FindGameObjectWithTag("Finish").GetComponent<Camera>().enabled = false;
-				oldtrainnumber = TainMenuNumber;
+				oldtrainnumber = TrainMenuNumber;
 			}
 
 
 
-			if (TainMenuNumber == 4 && TainMenuNumber != oldtrainnumber)
+			if (TrainMenuNumber == 4 && TrainMenuNumber != oldtrainnumber)
 			{
 				Train1.SetActive(false);
 				Train2.SetActive(false);
 				Train3.SetActive(false);
 				Train4.SetActive(true);
 				GameObject.FindGameObjectWithTag("Finish").GetComponent<Camera>().enabled = false;
-				oldtrainnumber = TainMenuNumber;
+				oldtrainnumber = TrainMenuNumber;
 			}
 
 

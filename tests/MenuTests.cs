@@ -59,7 +59,7 @@ public class MenuTests : Play
 		Click("OnMainMenu");
 		Click("OnPlay");
 		Click("TrainPlus");
-		Assert.Equal(2, Gui.TainMenuNumber);
+		Assert.Equal(2, Gui.TrainMenuNumber);
 		Assert.True(Gui.Train2.activeSelf && Gui.buy15k.activeSelf);
 	}
 
