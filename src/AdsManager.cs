@@ -77,7 +77,7 @@ public class AdsManager {
 	}
 
 	/// <summary>Shows the interstitial when it is loaded, then loads the next one.</summary>
-	public void ShowInterstitail()
+	public void ShowInterstitial()
 	{
 		if (interstitial.IsLoaded()) {
 			interstitial.Show();
@@ -88,10 +88,10 @@ public class AdsManager {
 	/// <summary>Destroys the interstitial, then loads the next one, as a show does.</summary>
 	public void HideAdmobInterstitial() { interstitial.Destroy(); initAdmobInterstitial(interstitialId); }
 
-	public void Levelcomplete() { ShowInterstitail(); }
-	public void Levelpaused() { ShowInterstitail(); }
-	public void Levelquit() { ShowInterstitail(); }
-	public void levelfailed() { ShowInterstitail(); }
+	public void Levelcomplete() { ShowInterstitial(); }
+	public void Levelpaused() { ShowInterstitial(); }
+	public void Levelquit() { ShowInterstitial(); }
+	public void levelfailed() { ShowInterstitial(); }
 
 	public void RequestRewardBasedVideo(string id) { RewardBasedVideoAd.Instance.LoadAd(new AdRequest(), id); }
 
@@ -101,7 +101,7 @@ public class AdsManager {
 			RewardBasedVideoAd.Instance.Show();
 	}
 
-	public void InitUnityadd(string id) { Advertisement.Initialize(id); }
+	public void InitUnityAds(string id) { Advertisement.Initialize(id); }
 
 	public void ShowUnityADS()
 	{
@@ -129,6 +129,6 @@ public class AdsManager {
 	}
 
 	public void LoadAppLovin() { AppLovin.PreloadInterstitial(); }
-	public void LoadApLovinRewardedVideo() { AppLovin.LoadRewardedInterstitial(); }
-	public void ShowApLovinRewardedVideo() { AppLovin.ShowRewardedInterstitial(); }
+	public void LoadAppLovinRewardedVideo() { AppLovin.LoadRewardedInterstitial(); }
+	public void ShowAppLovinRewardedVideo() { AppLovin.ShowRewardedInterstitial(); }
 }

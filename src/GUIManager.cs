@@ -219,7 +219,7 @@ public class GUIManager : MonoBehaviour
 	{
 		
 		if (PlayerPrefs.GetInt("Removeads") == 0) {
-			AdsManager.Instance.ShowInterstitail ();
+			AdsManager.Instance.ShowInterstitial ();
 		}
 		LevelManager.Instance.Canvas.SetActive (false);
 
@@ -791,7 +791,7 @@ public class GUIManager : MonoBehaviour
 	{
 		
 		if (PlayerPrefs.GetInt ("Removeads") == 0) {
-			AdsManager.Instance.ShowInterstitail ();
+			AdsManager.Instance.ShowInterstitial ();
 		}
 		GameManager.Instance.mainstate = GameManager.MainStates.TRAIN;
 	}
@@ -813,7 +813,7 @@ public class GUIManager : MonoBehaviour
 	public void Level1()
 	{
 		if (PlayerPrefs.GetInt ("Removeads") == 0) {
-			AdsManager.Instance.ShowInterstitail ();
+			AdsManager.Instance.ShowInterstitial ();
 		}
 		TrainManager.t = 0;
 
@@ -839,7 +839,7 @@ public class GUIManager : MonoBehaviour
 	{
 		print ("when 2 pressed");
 		if (PlayerPrefs.GetInt ("Removeads") == 0) {
-			AdsManager.Instance.ShowInterstitail ();
+			AdsManager.Instance.ShowInterstitial ();
 		}
 		TrainManager.t = 0;
 
@@ -873,7 +873,7 @@ public class GUIManager : MonoBehaviour
 	public void Level3()
 	{
 		if (PlayerPrefs.GetInt ("Removeads") == 0) {
-			AdsManager.Instance.ShowInterstitail ();
+			AdsManager.Instance.ShowInterstitial ();
 		}
 		TrainManager.t = 0;
 
@@ -897,7 +897,7 @@ public class GUIManager : MonoBehaviour
 	public void Level4()
 	{
 		if (PlayerPrefs.GetInt ("Removeads") == 0) {
-			AdsManager.Instance.ShowInterstitail ();
+			AdsManager.Instance.ShowInterstitial ();
 		}
 		TrainManager.t = 0;
 
@@ -924,7 +924,7 @@ public class GUIManager : MonoBehaviour
 	public void Level5()
 	{
 		if (PlayerPrefs.GetInt ("Removeads") == 0) {
-			AdsManager.Instance.ShowInterstitail ();
+			AdsManager.Instance.ShowInterstitial ();
 		}
 		TrainManager.t = 0;
 
@@ -948,7 +948,7 @@ public class GUIManager : MonoBehaviour
 	public void Level6()
 	{
 		if (PlayerPrefs.GetInt ("Removeads") == 0) {
-			AdsManager.Instance.ShowInterstitail ();
+			AdsManager.Instance.ShowInterstitial ();
 		}
 		TrainManager.t = 0;
 
@@ -972,7 +972,7 @@ public class GUIManager : MonoBehaviour
 	public void Level7()
 	{
 		if (PlayerPrefs.GetInt ("Removeads") == 0) {
-			AdsManager.Instance.ShowInterstitail ();
+			AdsManager.Instance.ShowInterstitial ();
 		}
 		TrainManager.t = 0;
 
@@ -1000,7 +1000,7 @@ public class GUIManager : MonoBehaviour
 	public void Level8()
 	{
 		if (PlayerPrefs.GetInt ("Removeads") == 0) {
-			AdsManager.Instance.ShowInterstitail ();
+			AdsManager.Instance.ShowInterstitial ();
 		}
 		TrainManager.t = 0;
 
@@ -1024,7 +1024,7 @@ public class GUIManager : MonoBehaviour
 	public void Level9()
 	{
 		if (PlayerPrefs.GetInt ("Removeads") == 0) {
-			AdsManager.Instance.ShowInterstitail ();
+			AdsManager.Instance.ShowInterstitial ();
 		}
 		lerpP1 = false;
 		lerpP2 = false;

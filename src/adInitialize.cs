@@ -52,11 +52,11 @@ public class adInitialize : MonoBehaviour {
 			AdsManager.BannerAtLeft=true;
 			AdsManager.Instance.initAdmobBanner(BannerId);
 			AdsManager.Instance.initAdmobInterstitial(InterstitialId);
-			AdsManager.Instance.InitUnityadd (unityid);
+			AdsManager.Instance.InitUnityAds (unityid);
 			AdsManager.Instance.InitHeyzap(heyzappid);
 			AdsManager.Instance.InitAppLovin(AppLovin_sdk_Key);
 			AdsManager.Instance.LoadAppLovin ();
-			AdsManager.Instance.LoadApLovinRewardedVideo ();
+			AdsManager.Instance.LoadAppLovinRewardedVideo ();
 			AdsManager.Instance.initSmallNativeAd(smallNativeID,smallwidth,smallheight,smallNativePosition);
 			AdsManager.Instance.initMediumNativeAd(mediumNativeID,mediumwidth,mediumheight,mediumNativePosition);
 			AdsManager.Instance.initLargeNativeAd(largeNativeID,largewidth,largeheight,largeNativePosition);
@@ -124,12 +124,12 @@ public class adInitialize : MonoBehaviour {
 	
 	public void showAdmobInterstitial(){
 		
-			AdsManager.Instance.ShowInterstitail ();
+			AdsManager.Instance.ShowInterstitial ();
 	}
 
 	public void showApplovinAD()
 	{
-					AdsManager.Instance.ShowApLovinRewardedVideo ();
+					AdsManager.Instance.ShowAppLovinRewardedVideo ();
 
 	}
 	public void showUnityAD()
