@@ -9,7 +9,7 @@ using System.Collections;
 /// </summary>
 public class levelCompleteTrigger : MonoBehaviour {
 
-	public float timeDelayLevelomplete;
+	public float timeDelayLevelComplete;
 
 	public static bool stopTrain;
     /// <summary>
@@ -62,7 +62,7 @@ public class levelCompleteTrigger : MonoBehaviour {
 
 		// These overwrite whatever the Inspector holds, so tuning speed or camLerpSpd there has no
 		// effect. Change the numbers here instead.
-		timeDelayLevelomplete = 10;
+		timeDelayLevelComplete = 10;
 		speed = 1.1f;
 		camLerpSpd = .7f;
 		counter = 0;
@@ -136,9 +136,9 @@ public class levelCompleteTrigger : MonoBehaviour {
         }
 
 
-		// Staggered walk: forDelayPurpose switches each of these flags on. They run independently
-		// of walkBool, so when level3 is 3 the Passengers group moves here while Passengers1 moves
-		// above.
+		// Staggered walk: releasePassengersInTurn switches each of these flags on. They run
+		// independently of walkBool, so when level3 is 3 the Passengers group moves here while
+		// Passengers1 moves above.
 		if (pass1 == true)
 		{
 
@@ -250,8 +250,8 @@ public class levelCompleteTrigger : MonoBehaviour {
                 // Every camera is switched off first, so exactly one is active after the next
                 // line.
                 cameraActiveOneAtaTime();
-                // The camera index must match the flag camlerpP1 later sets: fcams[i] is driven by
-                // camLerpP(i+1).
+                // The camera index must match the flag startCameraLerp later sets: fcams[i] is
+                // driven by camLerpP(i+1).
                 if (GUIManager.Instance.level1 == 1)
                 {
                     fcams[0].SetActive(true);
@@ -269,18 +269,18 @@ public class levelCompleteTrigger : MonoBehaviour {
                     fcams[6].SetActive(true);
                 }
                 // After one second the camera starts gliding; until then it holds its placed pose.
-                // Invoke looks the method up by name, so renaming camlerpP1 breaks this without a
-                // compile error.
-                Invoke("camlerpP1", 1);
+                // Invoke looks the method up by name, so renaming startCameraLerp breaks this
+                // without a compile error.
+                Invoke("startCameraLerp", 1);
             }
             else if (GUIManager.Instance.level1 == 2 || GUIManager.Instance.level2 == 1 || GUIManager.Instance.level2 == 3 || GUIManager.Instance.level3 == 2)
             {
 
                 print("For level 4:::");
-                // StartCoroutine runs forDelayPurpose up to its first yield immediately. The first
-                // passenger is therefore active and walking before the train-stop flags below are
-                // set.
-                StartCoroutine(forDelayPurpose());
+                // StartCoroutine runs releasePassengersInTurn up to its first yield immediately. The
+                // first passenger is therefore active and walking before the train-stop flags below
+                // are set.
+                StartCoroutine(releasePassengersInTurn());
                 stopTrain = true;
                 FluffyUnderware.Curvy.Examples.TrainManager.spdZero = true;
                 cameraActiveOneAtaTime();
@@ -300,7 +300,7 @@ public class levelCompleteTrigger : MonoBehaviour {
                 {
                     fcams[7].SetActive(true);
                 }
-                Invoke("camlerpP1", 1);
+                Invoke("startCameraLerp", 1);
             }
             else if(GUIManager.Instance.level3 == 3)
             {
@@ -314,12 +314,12 @@ public class levelCompleteTrigger : MonoBehaviour {
                 stopTrain = true;
                 // This Invoke comes before the camera is switched on, but it runs a second later,
                 // so the order within this block does not matter.
-                Invoke("camlerpP1", 1);
+                Invoke("startCameraLerp", 1);
                 FluffyUnderware.Curvy.Examples.TrainManager.spdZero = true;
                 cameraActiveOneAtaTime();
                 fcams[8].SetActive(true);
                 // This also staggers the Passengers group, so at this level both groups walk.
-                StartCoroutine(forDelayPurpose());
+                StartCoroutine(releasePassengersInTurn());
             }
 
 		}
@@ -330,7 +330,7 @@ public class levelCompleteTrigger : MonoBehaviour {
 	/// Sets the single glide flag for the current level. level1 values 1–3 give flags 1–3, level2
 	/// gives 4–6, and level3 gives 7–9. Flag n moves fcams[n-1].
 	/// </summary>
-	public void camlerpP1(){
+	public void startCameraLerp(){
 
         if (GUIManager.Instance.level1 == 1)
         {
@@ -383,7 +383,7 @@ public class levelCompleteTrigger : MonoBehaviour {
 	/// child 5 at 10 s. Each child is activated and its flag set together, so it starts moving from
 	/// the next FixedUpdate.
 	/// </summary>
-	IEnumerator forDelayPurpose()
+	IEnumerator releasePassengersInTurn()
 	{
 		pass1 = true;
 		GameObject.FindGameObjectWithTag ("Passengers").transform.GetChild (0).gameObject.SetActive (true);

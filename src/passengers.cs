@@ -49,9 +49,9 @@ public class passengers : MonoBehaviour
 
 	}
 
-	public void OnTriggerEnter(Collider cc)
+	public void OnTriggerEnter(Collider other)
 	{
-		switch (cc.gameObject.tag)
+		switch (other.gameObject.tag)
 		{
 		case "walkAnimStop":
 		
